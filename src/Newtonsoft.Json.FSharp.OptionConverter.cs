@@ -1,0 +1,28 @@
+using System;
+using Microsoft.FSharp.Core;
+
+namespace System.Text.Json.Serialization
+{
+    /// Option is deserialized from/serialized to null
+    [Serializable]
+    public class JsonSuccintOptionConverter<T> : JsonConverter<FSharpOption<T>>
+    {
+      /// <summary>
+      /// A JSON null reads as None; any other token is read as T and always wrapped in Some.
+      /// </summary>
+      public override FSharpOption<T> Read(ref Utf8JsonReader reader, Type _typeToConvert, JsonSerializerOptions options)
+      {
+        switch (reader.TokenType)
+        {
+          case JsonTokenType.Null:
+            // FSharpOption's None is represented as null at runtime.
+            return null;
+          default:
+            // Deserialize consumes the whole value starting at the current token, leaving the
+            // reader where the converter contract expects.
+            var innerValue = JsonSerializer.Deserialize<T>(ref reader, options);
+            return FSharpOption<T>.Some(innerValue);
+        }
+      }
+    }
+}
