@@ -24,5 +24,11 @@ namespace System.Text.Json.Serialization
             return FSharpOption<T>.Some(innerValue);
         }
       }
+
+      /// Some x is written as x; None, a null reference, is written as null by the serializer itself.
+      public override void Write(Utf8JsonWriter writer, FSharpOption<T> value, JsonSerializerOptions options)
+      {
+        JsonSerializer.Serialize<T>(writer, value.Value, options);
+      }
     }
 }
