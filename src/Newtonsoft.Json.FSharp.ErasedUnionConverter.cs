@@ -35,7 +35,7 @@ namespace System.Text.Json.Serialization
       {
         // Only the first field of the case is written, unboxed to FieldT, so the output carries no
         // case name or wrapper.
-        JsonSerializer.Serialize<FieldT>(writer, LanguagePrimitives.IntrinsicFunctions.UnboxGeneric<FieldT>(getter.Invoke(value)[0]), options);
+        JsonSerializer.Serialize<FieldT>(writer, (FieldT)getter.Invoke(value)[0], options);
       }
     }
 }
