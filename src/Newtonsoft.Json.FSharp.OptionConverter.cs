@@ -20,8 +20,7 @@ namespace System.Text.Json.Serialization
           default:
             // Deserialize consumes the whole value starting at the current token, leaving the
             // reader where the converter contract expects.
-            var innerValue = JsonSerializer.Deserialize<T>(ref reader, options);
-            return FSharpOption<T>.Some(innerValue);
+            return FSharpOption<T>.Some(JsonSerializer.Deserialize<T>(ref reader, options));
         }
       }
 
